@@ -30,8 +30,8 @@ public class TestFade : MonoBehaviour {
 	}
 	void StartScene(){
 		FadeToClear();
-		// This waits for alpha to be exactly zero, so fading in takes many frames.
-		if(gameObject.GetComponent<SpriteRenderer>().color.a == 0.0f){
+		// This waits for alpha to be nearly zero, so fading in takes many frames.
+		if(gameObject.GetComponent<SpriteRenderer>().color.a < 0.01f){
 			sceneStarting = false;
 		}
 		// While fading in, any pending fade-out is cancelled.

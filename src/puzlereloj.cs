@@ -82,8 +82,8 @@ public class puzlereloj : MonoBehaviour {
 		}
 	}
 	void PuzleResuelto(){
-		// The accepted window is 0.00011 to 2.00011 for minutes and 140 to 160 for hours.
-		if(minutos.transform.localEulerAngles.z >= 0.00011){
+		// The accepted window is 0 to 2.00011 for minutes and 140 to 160 for hours.
+		if(minutos.transform.localEulerAngles.z >= 0){
 			if(minutos.transform.localEulerAngles.z <= 2.00011){
 				if(horas.transform.localEulerAngles.z >= 140){
 					if(horas.transform.localEulerAngles.z <= 160){
