@@ -64,6 +64,37 @@ public static class Play
 		return script;
 	}
 
+	/// <summary>Tap targets with a sound, one a name, under parent, that send message to target.</summary>
+	public static void Buttons(GameObject target, string message, GameObject parent, params string[] names)
+	{
+		foreach (string name in names)
+		{
+			GameObject button = Scenes.Make(name, null, parent);
+			button.AddComponent<AudioSource>();
+			Scenes.Tap(button, message, target);
+		}
+	}
+
+	/// <summary>Taps name count times.</summary>
+	public static void Tap(string name, int count)
+	{
+		for (int i = 0; i < count; i++) Tap(name);
+	}
+
+	/// <summary>Sets the named flags of the GameController and saves them, as the game does.</summary>
+	public static void Flags(string names)
+	{
+		foreach (string name in names.Split(',', StringSplitOptions.RemoveEmptyEntries))
+		{
+			PropertyInfo property = typeof(GameController).GetProperty(name);
+			if (property != null) property.SetValue(gc, true);
+			else typeof(GameController).GetField(name).SetValue(gc, true);
+		}
+		gc.SaveGameStatus();
+	}
+
+	public static bool Flag(string name) { return (bool)typeof(GameController).GetProperty(name).GetValue(gc); }
+
 	static GameObject Part(string name, GameObject parent)
 	{
 		GameObject go = Scenes.Make(name, null, parent);

@@ -87,7 +87,7 @@ namespace UnityEngine
 			{
 				Transform t = todo.Pop();
 				found.AddRange(t.gameObject.components.OfType<T>());
-				foreach (Transform child in t.children) todo.Push(child);
+				for (int i = t.children.Count - 1; i >= 0; i--) todo.Push(t.children[i]);
 			}
 			return found.ToArray();
 		}
