@@ -402,12 +402,17 @@ public class ShellTests
 	}
 
 	[Fact]
-	public void J35_ReadingTheLetterIsRemembered()
+	public void J35_ReadingTheLetterIsRememberedAndBringsThePictureGuide()
 	{
-		NewGame();
+		string folder = NewGame();
+		Build("SubPuzleCuadro", () => Rig<ControlCuadromini>("Cuadro"));
+		Assert.Equal(2500f, GameObject.Find("Personaje").transform.localPosition.y);
 		Build("SubCarta", () => Make("Carta").AddComponent<SubCartaControl>());
 		Assert.True(gc.cartaLeida);
-		Assert.True(ES2.Load<bool>("cartaleida"));
+		NewGame(folder);
+		Build("SubPuzleCuadro", () => Rig<ControlCuadromini>("Cuadro"));
+		Assert.Equal(Term("Guide4"), Find<TextMeshPro>("pista").text);
+		Assert.Equal(80f, GameObject.Find("Personaje").transform.localPosition.y);
 	}
 
 	[Fact]
