@@ -181,7 +181,7 @@ public class controlcajamedallones : MonoBehaviour
 			gc.MedallonVerdeUsado=true;
 			gc.SaveGameStatus();
 			AbrirCajon();
-			medallonAzul.audio.Play();
+			medallonVerde.audio.Play();
 			iv.SaveInventory();
 		}
 

@@ -83,7 +83,7 @@ public class ControlHorno : MonoBehaviour
             iv.SaveInventory();
         }
         
-        else if(iv.items[iv.CurrentSelected].name != Clave && iv.activateHighLight && !gc.PuertaHorno && !gc.PiedraUsada)
+        else if(iv.items[iv.CurrentSelected].name != Clave && iv.items[iv.CurrentSelected].name != "Piedra Candescente" && iv.activateHighLight && !gc.PuertaHorno && !gc.PiedraUsada)
         {
             // rnd is 0, 1 or 2, so one wrong-item hint always shows.
             int rnd = Random.Range (0, 3);

@@ -87,7 +87,7 @@ public class ControlIman : MonoBehaviour {
 		 	else if(r==2){
 		 		HintController.ShowHints(I2.Loc.LocalizationManager.GetTermTranslation("rnd3"));}
 		}
-		else if (gc.Banera == true){golerp = true;}
+		else if (gc.Banera == true){if(!golerp) startTime = Time.time; golerp = true;}
 		
 		else
 		HintController.ShowHints(I2.Loc.LocalizationManager.GetTermTranslation("unabanera"));

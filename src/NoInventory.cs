@@ -91,12 +91,12 @@ public class NoInventory : MonoBehaviour {
 
 		else
 		{
-			// The glow renderer is not turned back on here. Only its collider is, and the
-			// highlight state controls its visibility.
+			// The glow renderer follows the highlight state, and its collider is turned back on.
 			inventario.enabled=true;
 			nextItem.collider2D.enabled=true;
 			inventarioItem.enabled=true;
 			Menu.collider2D.enabled=true;
+			resplandor.enabled=InventoryController._instance.activateHighLight;
 			resplandor.collider2D.enabled=true;
 		}
 	}

@@ -82,9 +82,9 @@ public class puzlereloj : MonoBehaviour {
 		}
 	}
 	void PuzleResuelto(){
-		// The accepted window is 0 to 2.00011 for minutes and 140 to 160 for hours.
+		// The accepted window is 357.99989 through 0 to 2.00011 for minutes and 140 to 160 for hours.
 		if(minutos.transform.localEulerAngles.z >= 0){
-			if(minutos.transform.localEulerAngles.z <= 2.00011){
+			if(minutos.transform.localEulerAngles.z <= 2.00011 || minutos.transform.localEulerAngles.z >= 357.99989){
 				if(horas.transform.localEulerAngles.z >= 140){
 					if(horas.transform.localEulerAngles.z <= 160){
 						if(gc.PuzleReloj==false){

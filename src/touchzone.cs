@@ -13,6 +13,6 @@ public class touchzone : MonoBehaviour {
 	void FixedUpdate () {
 		// Alpha swings center±cantidadMov. The defaults give 0 to 2, with a period of about 3.1
 		// seconds.
-		zone.color= new Color(253f,255f,137f,cantidadMov*Mathf.Cos(Time.time*speedAlpha)+center);
+		zone.color= new Color(253f/255f,255f/255f,137f/255f,cantidadMov*Mathf.Cos(Time.time*speedAlpha)+center);
 	}
 }

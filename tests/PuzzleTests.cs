@@ -515,12 +515,13 @@ public class PuzzleTests
 		Assert.True(gc.Banera && ES2.Load<bool>("banera"));
 		Assert.True(Shown(Find<tk2dSprite>("Banera")));
 		Assert.Equal("", Items);
+		Seconds(10);
 		Tap("Banera");
 		Host.Frame();
 		float low = Find<Transform>("Banera").position.y;
 		Seconds(1);
-		Assert.True(Find<Transform>("Banera").position.y > low && low < 106);
-		Seconds(3);
+		Assert.True(Find<Transform>("Banera").position.y > low && low < -400);
+		Seconds(5);
 		Assert.False(Shown(Find<tk2dSprite>("Banera")));
 		Reaches("aseo");
 	}
