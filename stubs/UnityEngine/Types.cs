@@ -94,8 +94,6 @@ namespace UnityEngine
 			t = Math.Clamp(t, 0f, 1f);
 			return new Vector3(from.x + (to.x - from.x) * t, from.y + (to.y - from.y) * t, from.z + (to.z - from.z) * t);
 		}
-
-		public override string ToString() { return "(" + x + ", " + y + ", " + z + ")"; }
 	}
 
 	public static class Mathf
