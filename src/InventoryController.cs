@@ -90,11 +90,11 @@ public class InventoryController : MonoBehaviour {
 		{
 			fondotexto = GameObject.FindGameObjectWithTag("fondo").GetComponent<SpriteRenderer>();
 		}
-		InvetoryController();
+		ShowCurrentItem();
 		ShowTexts();
 	}
 
-	void InvetoryController()
+	void ShowCurrentItem()
 	{
 		CurrentItem.sprite = items[CurrentSelected];
 

@@ -25,7 +25,7 @@ public class PuzleCoche : MonoBehaviour {
 	
 	void Start () {
 		AbrirCajon();
-		Coche1gragicos();
+		Coche1graficos();
 		if(!gc.Guide3){
 			GuiaController.ShowGuide(I2.Loc.LocalizationManager.GetTermTranslation("Guide3"));
 		}
@@ -80,7 +80,7 @@ public class PuzleCoche : MonoBehaviour {
 			iv.Resplandor.enabled = false;
 			gc.CocheUsado = true;
 			gc.SaveGameStatus();
-			Coche1gragicos();
+			Coche1graficos();
 			c1.audio.Play();
 			iv.SaveInventory();
 		}
@@ -105,7 +105,7 @@ public class PuzleCoche : MonoBehaviour {
 	/// <summary>
 	/// Once solved, the dials always show the solution sprites, whatever the stored indices are.
 	/// </summary>
-	void Coche1gragicos(){
+	void Coche1graficos(){
 		if(gc.CocheUsado && !gc.PuzleCoche) c1.SetSprite("coche_verde_1");
 		else if(!gc.CocheUsado && !gc.PuzleCoche) c1.SetSprite("sin_coche");
 		else{

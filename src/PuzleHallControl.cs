@@ -37,7 +37,7 @@ public class PuzleHallControl : MonoBehaviour
 	}
 	void Update ()
 	{
-		ControLuces ();
+		ControlLuces ();
 		PuzleResuelto ();
 	}
 	void CogerLlave ()
@@ -81,7 +81,7 @@ public class PuzleHallControl : MonoBehaviour
 	/// <summary>
 	/// Runs every frame. A value outside 0..3 keeps the light's last sprite.
 	/// </summary>
-	void ControLuces ()
+	void ControlLuces ()
 	{
 		if (luz1 == 0) {
 			l1.SetSprite("luz_amarilla_puzle_hall");
