@@ -172,7 +172,7 @@ public class ControlHorno : MonoBehaviour
             piedra.color = Color.clear;
             piedraCandescente.color = Color.clear;
         }
-        else if(gc.PiedraUsada && !gc.PuzleHorno && !gc.PuzleHorno)
+        else if(gc.PiedraUsada && !gc.PuzleHorno)
         {
             puertaHorno.color = Color.clear;
             piedra.color = Color.white;
@@ -184,7 +184,7 @@ public class ControlHorno : MonoBehaviour
             piedra.color = Color.clear;
             piedraCandescente.color = Color.clear;
         }
-        else if(gc.PuzleHorno && gc.PiedraUsada && gc.PuzleHorno)
+        else if(gc.PuzleHorno && gc.PiedraUsada)
         {
             puertaHorno.color = Color.clear;
             piedra.color = Color.clear;
