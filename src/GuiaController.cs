@@ -7,14 +7,14 @@ public static  class GuiaController {
 	/// each call, so a scene without "Personaje" or "pista" throws a NullReferenceException.
 	/// </summary>
 	public static void ShowGuide(string hint){		
-		Transform puntos = GameObject.Find ("Personaje").gameObject.GetComponent<Transform> ();
+		Transform puntos = GameObject.Find ("Personaje").GetComponent<Transform> ();
 		puntos.localPosition = new Vector3(0, 80, -4);
 		TextMeshPro hintTxt = GameObject.Find("pista").GetComponent<TextMeshPro>();
 		hintTxt.text = hint;
 	}
 
 	public static void CloseGuide() {
-		Transform puntos = GameObject.Find ("Personaje").gameObject.GetComponent<Transform> ();
+		Transform puntos = GameObject.Find ("Personaje").GetComponent<Transform> ();
 		// Hides by moving far off-screen on y rather than deactivating, so the object remains
 		// findable by GameObject.Find for the next ShowGuide.
 		puntos.localPosition = new Vector3(0, 2500, -4);

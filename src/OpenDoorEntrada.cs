@@ -56,7 +56,7 @@ public class OpenDoorEntrada : MonoBehaviour
 		else if(iv.items[iv.CurrentSelected].name!=Clave && iv.activateHighLight && !gc.PuertaEntradaCasa)
 		{		
 			// Random.Range(0,3) gives 0, 1 or 2, choosing one of three wrong-item hints.
-			int textrnd=(Random.Range(0,3));
+			int textrnd=Random.Range(0,3);
 			if(textrnd==0){HintController.ShowHints(I2.Loc.LocalizationManager.GetTermTranslation("rnd1"));}
 			else if(textrnd==1){HintController.ShowHints(I2.Loc.LocalizationManager.GetTermTranslation("rn2"));}
 			else if(textrnd==2){HintController.ShowHints(I2.Loc.LocalizationManager.GetTermTranslation("rnd3"));}

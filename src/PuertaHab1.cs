@@ -67,15 +67,15 @@ public class PuertaHab1 : MonoBehaviour {
 			int temp = Random.Range (0, 3);
 			if(temp == 0)
 			{
-				HintController.ShowHints (I2.Loc.LocalizationManager.GetTermTranslation(("rnd1")));
+				HintController.ShowHints (I2.Loc.LocalizationManager.GetTermTranslation("rnd1"));
 			}
 			else if(temp == 1)
 			{
-				HintController.ShowHints(I2.Loc.LocalizationManager.GetTermTranslation(("rn2")));
+				HintController.ShowHints(I2.Loc.LocalizationManager.GetTermTranslation("rn2"));
 			}
 			else if(temp == 2)
 			{
-				HintController.ShowHints(I2.Loc.LocalizationManager.GetTermTranslation(("rnd3")));
+				HintController.ShowHints(I2.Loc.LocalizationManager.GetTermTranslation("rnd3"));
 			}
 		}	
 		
@@ -87,7 +87,7 @@ public class PuertaHab1 : MonoBehaviour {
 		} 
 		else 
 		{
-			HintController.ShowHints(I2.Loc.LocalizationManager.GetTermTranslation(("simbolospuerta")));
+			HintController.ShowHints(I2.Loc.LocalizationManager.GetTermTranslation("simbolospuerta"));
 			audio.clip = audios[1];
 			audio.Play();
 		}

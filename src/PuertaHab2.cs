@@ -68,15 +68,15 @@ public class PuertaHab2 : MonoBehaviour {
 			int temp = Random.Range (0, 3);
 			if(temp == 0)
 			{
-				HintController.ShowHints (I2.Loc.LocalizationManager.GetTermTranslation(("rnd1")));
+				HintController.ShowHints (I2.Loc.LocalizationManager.GetTermTranslation("rnd1"));
 			}
 			else if(temp == 1)
 			{
-				HintController.ShowHints(I2.Loc.LocalizationManager.GetTermTranslation(("rn2")));
+				HintController.ShowHints(I2.Loc.LocalizationManager.GetTermTranslation("rn2"));
 			}
 			else if(temp == 2)
 			{
-				HintController.ShowHints(I2.Loc.LocalizationManager.GetTermTranslation(("rnd3")));
+				HintController.ShowHints(I2.Loc.LocalizationManager.GetTermTranslation("rnd3"));
 			}
 		}	
 		
@@ -89,7 +89,7 @@ public class PuertaHab2 : MonoBehaviour {
 		} 
 		else 
 		{
-			HintController.ShowHints(I2.Loc.LocalizationManager.GetTermTranslation(("cerradaconllave")));
+			HintController.ShowHints(I2.Loc.LocalizationManager.GetTermTranslation("cerradaconllave"));
 			audio.clip = audios[1];
 			audio.Play();
 		}

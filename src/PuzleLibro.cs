@@ -192,7 +192,7 @@ public class PuzleLibro : MonoBehaviour
         {
             InventoryController._instance.AddItems (llave.gameObject);
             llave.audio.Play ();
-            llave.GetComponent<tk2dSprite>().color = Color.clear;
+            llave.color = Color.clear;
             hintController.ShowHints (LocalizationManager.GetTermTranslation ("unallave"));
             gc.Llavehab1 = true;
             gc.SaveGameStatus();

@@ -170,7 +170,7 @@ public class TransitionIntro : MonoBehaviour {
 				controlScene =3;
 			    // The scream source is found by name, so that object must be named MaskScenes2.
 			    GameObject scream = GameObject.Find("MaskScenes2");
-				scream.gameObject.audio.Play();
+				scream.audio.Play();
 			}
 		}
 		void EmpezarJuego(){

@@ -134,7 +134,7 @@ public class controlcajamedallones : MonoBehaviour
 		else if(iv.items[iv.CurrentSelected].name!=ClaveNaranja && iv.activateHighLight && !gc.MedallonNaranjaUsado)
 		{		
 			// Random.Range(0,3) gives 0, 1 or 2, choosing one of three wrong-item hints.
-			int textrnd=(Random.Range(0,3));
+			int textrnd=Random.Range(0,3);
 			if(textrnd==0){hintController.ShowHints(I2.Loc.LocalizationManager.GetTermTranslation("rnd1"));}
 			else if(textrnd==1){hintController.ShowHints(I2.Loc.LocalizationManager.GetTermTranslation("rn2"));}
 			else if(textrnd==2){hintController.ShowHints(I2.Loc.LocalizationManager.GetTermTranslation("rnd3"));}
@@ -161,7 +161,7 @@ public class controlcajamedallones : MonoBehaviour
 
 		else if(iv.items[iv.CurrentSelected].name!=ClaveAzul && iv.activateHighLight && !gc.MedallonAzulusado)
 		{		
-			int textrnd=(Random.Range(0,3));
+			int textrnd=Random.Range(0,3);
 			if(textrnd==0){hintController.ShowHints(I2.Loc.LocalizationManager.GetTermTranslation("rnd1"));}
 			else if(textrnd==1){hintController.ShowHints(I2.Loc.LocalizationManager.GetTermTranslation("rn2"));}
 			else if(textrnd==2){hintController.ShowHints(I2.Loc.LocalizationManager.GetTermTranslation("rnd3"));}
@@ -187,7 +187,7 @@ public class controlcajamedallones : MonoBehaviour
 
 		else if(iv.items[iv.CurrentSelected].name!=ClaveVerde && iv.activateHighLight && !gc.MedallonVerdeUsado)
 		{		
-			int textrnd=(Random.Range(0,3));
+			int textrnd=Random.Range(0,3);
 			if(textrnd==0){hintController.ShowHints(I2.Loc.LocalizationManager.GetTermTranslation("rnd1"));}
 			else if(textrnd==1){hintController.ShowHints(I2.Loc.LocalizationManager.GetTermTranslation("rn2"));}
 			else if(textrnd==2){hintController.ShowHints(I2.Loc.LocalizationManager.GetTermTranslation("rnd3"));}

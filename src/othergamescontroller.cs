@@ -8,34 +8,22 @@ public class othergamescontroller : MonoBehaviour {
 		Application.LoadLevel("Menu");
 	}
 	void BlocksQuiz(){
-		string url="";
 		// The hl=es parameter asks the store for the Spanish listing.
-		url = "https://play.google.com/store/apps/details?id=com.pelratra.blockquiz&hl=es";
-		Application.OpenURL(url);
+		Application.OpenURL("https://play.google.com/store/apps/details?id=com.pelratra.blockquiz&hl=es");
 	}
 	void LostTown(){
-		string url="";
-		url = "https://play.google.com/store/apps/details?id=com.pelratra.losttown&hl=es";
-		Application.OpenURL(url);
+		Application.OpenURL("https://play.google.com/store/apps/details?id=com.pelratra.losttown&hl=es");
 	}
 	void Chronos(){
-		string url="";
-		url = "https://play.google.com/store/apps/details?id=com.pelratra.chronosmission&hl=es";
-		Application.OpenURL(url);
+		Application.OpenURL("https://play.google.com/store/apps/details?id=com.pelratra.chronosmission&hl=es");
 	}
 	void DreamBox(){
-		string url="";
-		url = "https://play.google.com/store/apps/details?id=com.pelratra.dreambox&hl=es";
-		Application.OpenURL(url);
+		Application.OpenURL("https://play.google.com/store/apps/details?id=com.pelratra.dreambox&hl=es");
 	}
 	void Button(){
-		string url="";
-		url = "https://play.google.com/store/apps/details?id=com.pelratra.buttons&hl=es";
-		Application.OpenURL(url);
+		Application.OpenURL("https://play.google.com/store/apps/details?id=com.pelratra.buttons&hl=es");
 	}
 	void SkullIsland(){
-		string url="";
-		url = "https://play.google.com/store/apps/details?id=com.pelratra.skullisland&hl=es";
-		Application.OpenURL(url);
+		Application.OpenURL("https://play.google.com/store/apps/details?id=com.pelratra.skullisland&hl=es");
 	}
 }
