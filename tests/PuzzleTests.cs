@@ -14,7 +14,7 @@ public class PuzzleTests
 	static string Sprite(string name) { return Find<tk2dSprite>(name).CurrentSprite.name; }
 
 	[Fact]
-	public void J20_TheHallLightsGiveTheBathroomKeyOnce()
+	public void TheHallLightsGiveTheBathroomKeyOnce()
 	{
 		NewGame();
 		Build("puzlehall", () =>
@@ -49,7 +49,7 @@ public class PuzzleTests
 	}
 
 	[Fact]
-	public void J21_TheCorridorCodeLockOpensAtJH82AndStopsAtItsEnds()
+	public void TheCorridorCodeLockOpensAtJH82AndStopsAtItsEnds()
 	{
 		string folder = NewGame();
 		Action room = () =>
@@ -83,7 +83,7 @@ public class PuzzleTests
 	}
 
 	[Fact]
-	public void J22_TheOvenOpensWithItsKeyTakesTheStoneAndThePanelCodeLightsIt()
+	public void TheOvenOpensWithItsKeyTakesTheStoneAndThePanelCodeLightsIt()
 	{
 		NewGame();
 		Host.Register("subHorno", () =>
@@ -143,7 +143,7 @@ public class PuzzleTests
 	}
 
 	[Fact]
-	public void J23_TheSafeCodeColoursItsDigitsAndGivesTheMagnet()
+	public void TheSafeCodeColoursItsDigitsAndGivesTheMagnet()
 	{
 		NewGame();
 		Build("puzlecajafuerte", () =>
@@ -184,7 +184,7 @@ public class PuzzleTests
 	}
 
 	[Fact]
-	public void J24_TheMotorSwitchesPowerTheTankDialsWhichGiveTheGlowingStone()
+	public void TheMotorSwitchesPowerTheTankDialsWhichGiveTheGlowingStone()
 	{
 		NewGame();
 		Host.Register("SubDeposito", () =>
@@ -238,7 +238,7 @@ public class PuzzleTests
 	}
 
 	[Fact]
-	public void J25_TheCarDialsTurnOnlyWithTheCarPlacedAndGiveTheCarKey()
+	public void TheCarDialsTurnOnlyWithTheCarPlacedAndGiveTheCarKey()
 	{
 		NewGame();
 		Build("puzleCoches", () =>
@@ -279,7 +279,7 @@ public class PuzzleTests
 	}
 
 	[Fact]
-	public void J26_TheLeversBounceBetween0And4AndGiveTheBlueMedallion()
+	public void TheLeversBounceBetween0And4AndGiveTheBlueMedallion()
 	{
 		NewGame();
 		Build("puzlehab1", () =>
@@ -309,7 +309,7 @@ public class PuzzleTests
 	}
 
 	[Fact]
-	public void J27_TheSymbolBookGivesTheBedroomKey()
+	public void TheSymbolBookGivesTheBedroomKey()
 	{
 		NewGame();
 		Build("SubLibroCocina", () =>
@@ -346,7 +346,7 @@ public class PuzzleTests
 	}
 
 	[Fact]
-	public void J28_ThePicturePiecesRotateIntoPlace()
+	public void ThePicturePiecesRotateIntoPlace()
 	{
 		NewGame();
 		Build("SubPuzleCuadro", () =>
@@ -375,7 +375,7 @@ public class PuzzleTests
 	}
 
 	[Fact]
-	public void J29_TenMinuteAndNineHourClicksSolveTheClockAndGiveTheHalfMedallion()
+	public void TenMinuteAndNineHourClicksSolveTheClockAndGiveTheHalfMedallion()
 	{
 		NewGame();
 		Build("SubReloj", () =>
@@ -409,7 +409,7 @@ public class PuzzleTests
 	}
 
 	[Fact]
-	public void J30_ThreeMedallionsOpenTheBoxWithTheKey()
+	public void ThreeMedallionsOpenTheBoxWithTheKey()
 	{
 		NewGame();
 		Build("SubCajamedallones", () =>
@@ -446,7 +446,7 @@ public class PuzzleTests
 	}
 
 	[Fact]
-	public void J31_TheHalfMedallionOpensTheDrawerWithTheSilverKey()
+	public void TheHalfMedallionOpensTheDrawerWithTheSilverKey()
 	{
 		NewGame();
 		Build("SubCuadroAbierto", () =>
@@ -473,7 +473,7 @@ public class PuzzleTests
 	}
 
 	[Fact]
-	public void J32_TheGloveboxPieceOpensItAndTheOrangeMedallionCanBeTaken()
+	public void TheGloveboxPieceOpensItAndTheOrangeMedallionCanBeTaken()
 	{
 		NewGame();
 		Build("InteriorCoche", () => Rig<GuanteraControl>("Medallon Naranja", "PonerPiezaGuantera").Clave = "Pieza Guantera");
@@ -496,7 +496,7 @@ public class PuzzleTests
 	}
 
 	[Fact]
-	public void J33_TheMagnetInTheBathtubSlidesUpAndLeadsOn()
+	public void TheMagnetInTheBathtubSlidesUpAndLeadsOn()
 	{
 		NewGame();
 		Build("SubBanera", () =>

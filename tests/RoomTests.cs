@@ -21,7 +21,7 @@ public class RoomTests
 	[InlineData(typeof(CogerPiezaGuantera), "Pieza Guantera", "PiezaGuantera", "tengoguantera")]
 	[InlineData(typeof(CogerPunzon), "Punzon", "Punzon", "tengopunzon")]
 	[InlineData(typeof(CogerMedallonVerde), "Medallon Verde", "MedallonVerde", "unmedallonverde")]
-	public void J16_AnItemIsPickedUpOnceAlsoAfterAReload(Type script, string item, string flag, string hint)
+	public void AnItemIsPickedUpOnceAlsoAfterAReload(Type script, string item, string flag, string hint)
 	{
 		NewGame();
 		Build("SubCajaCarton", () =>
@@ -43,7 +43,7 @@ public class RoomTests
 	}
 
 	[Fact]
-	public void J17_TheMailboxOpensAndThenItsKeyCanBeTaken()
+	public void TheMailboxOpensAndThenItsKeyCanBeTaken()
 	{
 		NewGame();
 		Go("SubPantallaBuzon");
@@ -79,7 +79,7 @@ public class RoomTests
 	[InlineData(typeof(PuertaCrimen), "Llave", "PuertaCrimen", "puertacrimen", "puertacrimen")]
 	[InlineData(typeof(PuertaHab1), "Llave animales", "Puertahab1", "puertahab1", "simbolospuerta")]
 	[InlineData(typeof(PuertaHab2), "Llave Plata", "PuertaHab2", "puertahab2", "cerradaconllave")]
-	public void J18_ADoorTakesItsItemGivesHintsOtherwiseAndThenLeadsOn(Type script, string key, string flag, string saveKey, string locked)
+	public void ADoorTakesItsItemGivesHintsOtherwiseAndThenLeadsOn(Type script, string key, string flag, string saveKey, string locked)
 	{
 		NewGame();
 		Build("Rellano", () =>
@@ -124,7 +124,7 @@ public class RoomTests
 	[InlineData(typeof(PuertasSinLlaveCocina), "PuertaCocina")]
 	[InlineData(typeof(PuertasSinLlavebuhar), "PuertaBuhardilla")]
 	[InlineData(typeof(controlarmario), "Armario")]
-	public void J19_ADoorWithoutAnItemOpensOnTheFirstTapAndLeadsOnTheNext(Type script, string flag)
+	public void ADoorWithoutAnItemOpensOnTheFirstTapAndLeadsOnTheNext(Type script, string flag)
 	{
 		string folder = NewGame();
 		Build("Rellano", () => Rig(script, "Puerta", "AbrirPuerta", "Coche"));
@@ -143,7 +143,7 @@ public class RoomTests
 	}
 
 	[Fact]
-	public void J19_TheOfficeStaysShutUntilTheCorridorPuzzle()
+	public void TheOfficeStaysShutUntilTheCorridorPuzzle()
 	{
 		NewGame();
 		Build("pasillo", () => Rig<PuertaDespacho>("Despacho", "Entrar", "Despacho"));
@@ -213,7 +213,7 @@ public class RoomTests
 	[InlineData(typeof(controlarmario), "Armario", "+ +caja_fuerte_cerrada")]
 	[InlineData(typeof(controlarmario), "Armario,CajaFuerte", "+ +caja_fuerte_abierta_iman")]
 	[InlineData(typeof(controlarmario), "Armario,CajaFuerte,Iman", "+ +caja_fuerte_abierta")]
-	public void J34_ARoomViewIsDrawnFromItsSavedFlags(Type view, string flags, string drawn)
+	public void ARoomViewIsDrawnFromItsSavedFlags(Type view, string flags, string drawn)
 	{
 		NewGame();
 		Flags(flags);
@@ -222,7 +222,7 @@ public class RoomTests
 	}
 
 	[Fact]
-	public void J34_TheMotorViewHumsOnlyWhenPowered()
+	public void TheMotorViewHumsOnlyWhenPowered()
 	{
 		NewGame();
 		Build("SubMotor", () => Rig<minimotor>("Vista"));

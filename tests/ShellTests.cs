@@ -10,7 +10,7 @@ using static Scenes;
 public class ShellTests
 {
 	[Fact]
-	public void J01_TheGameStartsAtTheMenuWithItsPersistentObjects()
+	public void TheGameStartsAtTheMenuWithItsPersistentObjects()
 	{
 		NewGame();
 		Assert.Equal("Menu", Application.loadedLevelName);
@@ -25,7 +25,7 @@ public class ShellTests
 	}
 
 	[Fact]
-	public void J02_StartOnANewGameGoesToTheIntro()
+	public void StartOnANewGameGoesToTheIntro()
 	{
 		NewGame();
 		Assert.Equal("Empezar", Find<TextMeshPro>("TextoStart").text);
@@ -35,7 +35,7 @@ public class ShellTests
 	}
 
 	[Fact]
-	public void J02_ContinueResumesTheSavedSceneAndAnIndexWithNoBranchStays()
+	public void ContinueResumesTheSavedSceneAndAnIndexWithNoBranchStays()
 	{
 		string folder = NewGame();
 		Go("habprincipal");
@@ -55,7 +55,7 @@ public class ShellTests
 	}
 
 	[Fact]
-	public void J03_EachSceneLoadRecordsTheResumePointButMenuOptionsAndOtherGames()
+	public void EachSceneLoadRecordsTheResumePointButMenuOptionsAndOtherGames()
 	{
 		NewGame();
 		Go("Hall");
@@ -69,7 +69,7 @@ public class ShellTests
 	}
 
 	[Fact]
-	public void J04_ProgressAndInventoryComeBackAfterARestart()
+	public void ProgressAndInventoryComeBackAfterARestart()
 	{
 		string folder = NewGame();
 		gc.PuertaEntradaCasa = true;
@@ -90,7 +90,7 @@ public class ShellTests
 	}
 
 	[Fact]
-	public void J05_EachLanguageMovesThePinAndTheTextsFollow()
+	public void EachLanguageMovesThePinAndTheTextsFollow()
 	{
 		NewGame();
 		Go("Opciones");
@@ -122,7 +122,7 @@ public class ShellTests
 	}
 
 	[Fact]
-	public void J06_ResetClearsProgressAndEmptiesTheInventoryToSlot0()
+	public void ResetClearsProgressAndEmptiesTheInventoryToSlot0()
 	{
 		NewGame();
 		gc.historia = true;
@@ -144,7 +144,7 @@ public class ShellTests
 	}
 
 	[Fact]
-	public void J07_ContactOpensAMailtoLinkWithSpacesAsPercent20()
+	public void ContactOpensAMailtoLinkWithSpacesAsPercent20()
 	{
 		NewGame();
 		Go("Opciones");
@@ -157,7 +157,7 @@ public class ShellTests
 	}
 
 	[Fact]
-	public void J08_OtherGamesOpensStoreLinksAndGoesBackToTheMenu()
+	public void OtherGamesOpensStoreLinksAndGoesBackToTheMenu()
 	{
 		NewGame();
 		Go("OtherGames");
@@ -173,7 +173,7 @@ public class ShellTests
 	}
 
 	[Fact]
-	public void J09_TheIntroRunsItsStepsInOrderThenEntradaCasaWithTheStoryBegun()
+	public void TheIntroRunsItsStepsInOrderThenEntradaCasaWithTheStoryBegun()
 	{
 		string folder = NewGame();
 		Tap("BotonStart");
@@ -220,7 +220,7 @@ public class ShellTests
 	}
 
 	[Fact]
-	public void J10_TheInventoryCyclesHighlightsInTheLanguageAndGoesToTheMenu()
+	public void TheInventoryCyclesHighlightsInTheLanguageAndGoesToTheMenu()
 	{
 		NewGame();
 		Go("Hall");
@@ -248,7 +248,7 @@ public class ShellTests
 	}
 
 	[Fact]
-	public void J10_TheSelectionWrapsToSlot1AndHighlightsOnlyWithAnItemFound()
+	public void TheSelectionWrapsToSlot1AndHighlightsOnlyWithAnItemFound()
 	{
 		NewGame();
 		Go("Hall");
@@ -266,7 +266,7 @@ public class ShellTests
 	}
 
 	[Fact]
-	public void J11_AHintShowsOnTheScrollAndClosesOnItsFirstTimer()
+	public void AHintShowsOnTheScrollAndClosesOnItsFirstTimer()
 	{
 		NewGame();
 		Build("SubReceta", () =>
@@ -290,7 +290,7 @@ public class ShellTests
 	}
 
 	[Fact]
-	public void J12_AGuideShowsOnItsSceneUntilClosedAndClosingIsSaved()
+	public void AGuideShowsOnItsSceneUntilClosedAndClosingIsSaved()
 	{
 		string folder = NewGame();
 		Go("EntradaCasa");
@@ -304,7 +304,7 @@ public class ShellTests
 	}
 
 	[Fact]
-	public void J12_Guide7EndsPartOneASecondAfterItCloses()
+	public void Guide7EndsPartOneASecondAfterItCloses()
 	{
 		NewGame();
 		Build("prefin", () =>
@@ -330,7 +330,7 @@ public class ShellTests
 	[InlineData(typeof(PuzleCocheControl), "ChangeScene", "Coche")]
 	[InlineData(typeof(ControlPuertaCobertizo), "ChangeScene", "PuertaCobertizo")]
 	[InlineData(typeof(ControlHorno), "IraPuzlePanel", "Coche")]
-	public void J13_ATapChangesSceneThroughTheFaderWhichFadesInAgain(System.Type script, string handler, string scene)
+	public void ATapChangesSceneThroughTheFaderWhichFadesInAgain(System.Type script, string handler, string scene)
 	{
 		NewGame();
 		gc.PuzleCuadro = true;
@@ -351,7 +351,7 @@ public class ShellTests
 	}
 
 	[Fact]
-	public void J13_AGatedChangeStaysUntilItsPuzzleIsSolved()
+	public void AGatedChangeStaysUntilItsPuzzleIsSolved()
 	{
 		NewGame();
 		Build("SubCuadroSalon", () => Rig<ChangeSceneCuadro>("Cuadro", "ChangeScene", "SubPuzleCuadro"));
@@ -362,7 +362,7 @@ public class ShellTests
 	}
 
 	[Fact]
-	public void J14_BackLeadsToTheParentRoomAndHidesWhereThereIsNone()
+	public void BackLeadsToTheParentRoomAndHidesWhereThereIsNone()
 	{
 		NewGame();
 		Go("SubPantallaBuzon");
@@ -388,7 +388,7 @@ public class ShellTests
 	[InlineData("final2", false)]
 	[InlineData("OtherGames", false)]
 	[InlineData("Hall", true)]
-	public void J15_TheInventoryIsHiddenOnMenusIntroEndingsAndOtherGames(string scene, bool shown)
+	public void TheInventoryIsHiddenOnMenusIntroEndingsAndOtherGames(string scene, bool shown)
 	{
 		NewGame();
 		Go("Rellano");
@@ -402,7 +402,7 @@ public class ShellTests
 	}
 
 	[Fact]
-	public void J35_ReadingTheLetterIsRememberedAndBringsThePictureGuide()
+	public void ReadingTheLetterIsRememberedAndBringsThePictureGuide()
 	{
 		string folder = NewGame();
 		Build("SubPuzleCuadro", () => Rig<ControlCuadromini>("Cuadro"));
@@ -416,7 +416,7 @@ public class ShellTests
 	}
 
 	[Fact]
-	public void J36_TestFadeFadesInThenToBlackOnFadeOut()
+	public void TestFadeFadesInThenToBlackOnFadeOut()
 	{
 		NewGame();
 		Build("SubCaballo", () =>
@@ -439,7 +439,7 @@ public class ShellTests
 	}
 
 	[Fact]
-	public void J36_BlinkAndTouchZonePulseWithTime()
+	public void BlinkAndTouchZonePulseWithTime()
 	{
 		NewGame();
 		Build("SubCaballo", () =>
@@ -457,7 +457,7 @@ public class ShellTests
 	}
 
 	[Fact]
-	public void J37_TheBackKeyQuitsAndTheScreenNeverSleeps()
+	public void TheBackKeyQuitsAndTheScreenNeverSleeps()
 	{
 		Screen.sleepTimeout = 0;
 		NewGame();
