@@ -73,9 +73,9 @@ public class CheckPanel : MonoBehaviour
             gc.PuzleHorno = true;
             //Disable boton
             cols = this.gameObject.GetComponentsInChildren<BoxCollider2D> ();
-            foreach (BoxCollider2D z in cols)
+            foreach (BoxCollider2D col in cols)
             {
-                z.enabled = false;
+                col.enabled = false;
             }
             gc.SaveGameStatus();
         }
@@ -120,9 +120,9 @@ public class CheckPanel : MonoBehaviour
             caja3.SetSprite("5");
             //Disable boton
             cols = this.gameObject.GetComponentsInChildren<BoxCollider2D> ();
-            foreach (BoxCollider2D z in cols)
+            foreach (BoxCollider2D col in cols)
             {
-                z.enabled = false;
+                col.enabled = false;
             }
         }
     }

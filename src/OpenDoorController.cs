@@ -71,17 +71,17 @@ public class OpenDoorController : MonoBehaviour {
 		}
 		else if(iv.items[iv.CurrentSelected].name != Clave && iv.activateHighLight == true && puertaAbierta == false)
 		{
-			// The integer overload excludes the maximum, so temp is 0, 1 or 2.
-			int temp = Random.Range (0, 3);
-			if(temp == 0)
+			// The integer overload excludes the maximum, so rnd is 0, 1 or 2.
+			int rnd = Random.Range (0, 3);
+			if(rnd == 0)
 			{
 				HintController.ShowHints ("Objeto erroneo prueba con otro");
 			}
-			else if(temp == 1)
+			else if(rnd == 1)
 			{
 				HintController.ShowHints("Este objeto no sirve");
 			}
-			else if(temp == 2)
+			else if(rnd == 2)
 			{
 				HintController.ShowHints("¿Quizas si tuviera otro objeto?");
 			}

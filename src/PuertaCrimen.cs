@@ -50,14 +50,14 @@ public class PuertaCrimen : MonoBehaviour {
 			iv.SaveInventory();
 		}
 		else if (iv.items[iv.CurrentSelected].name!=Clave && iv.activateHighLight && !gc.PuertaCrimen ) {
-			int control = Random.Range(0,3);
-			if(control == 0){
+			int rnd = Random.Range(0,3);
+			if(rnd == 0){
 				HintController.ShowHints(I2.Loc.LocalizationManager.GetTermTranslation("rnd1"));
 			} 
-			else if (control ==1){
+			else if (rnd ==1){
 				HintController.ShowHints(I2.Loc.LocalizationManager.GetTermTranslation("rn2"));
 			}
-			else if (control == 2){
+			else if (rnd == 2){
 				HintController.ShowHints(I2.Loc.LocalizationManager.GetTermTranslation("rnd3"));
 			} 
 		}

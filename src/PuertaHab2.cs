@@ -65,16 +65,16 @@ public class PuertaHab2 : MonoBehaviour {
 		{
 			// The integer overload gives 0 to 2. Each value shows one of the wrong-item hint
 			// terms.
-			int temp = Random.Range (0, 3);
-			if(temp == 0)
+			int rnd = Random.Range (0, 3);
+			if(rnd == 0)
 			{
 				HintController.ShowHints (I2.Loc.LocalizationManager.GetTermTranslation("rnd1"));
 			}
-			else if(temp == 1)
+			else if(rnd == 1)
 			{
 				HintController.ShowHints(I2.Loc.LocalizationManager.GetTermTranslation("rn2"));
 			}
-			else if(temp == 2)
+			else if(rnd == 2)
 			{
 				HintController.ShowHints(I2.Loc.LocalizationManager.GetTermTranslation("rnd3"));
 			}

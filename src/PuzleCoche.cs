@@ -85,16 +85,16 @@ public class PuzleCoche : MonoBehaviour {
 			iv.SaveInventory();
 		}
 		else if (iv.items[iv.CurrentSelected].name!=Clave && iv.activateHighLight && !gc.CocheUsado ) {
-			// Random.Range with ints excludes the upper bound, so control is 0, 1 or 2, one per
+			// Random.Range with ints excludes the upper bound, so rnd is 0, 1 or 2, one per
 			// wrong-item line.
-			int control = Random.Range(0,3);
-			if(control == 0){
+			int rnd = Random.Range(0,3);
+			if(rnd == 0){
 				hintController.ShowHints(I2.Loc.LocalizationManager.GetTermTranslation("rnd1"));
 			} 
-			else if (control ==1){
+			else if (rnd ==1){
 				hintController.ShowHints(I2.Loc.LocalizationManager.GetTermTranslation("rn2"));
 			}
-			else if (control == 2){
+			else if (rnd == 2){
 				hintController.ShowHints(I2.Loc.LocalizationManager.GetTermTranslation("rnd3"));
 			} 
 		}
